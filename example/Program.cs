@@ -46,8 +46,29 @@ static class Program
         var walkerDown = Place("Test2", "Untagged", -7, 0).AddComponent<Test2>();
         walkerDown.canMove = true;
 
+        // A 3 by 2 map: black makes a Wall, blue makes Water, white has no mapping, one pixel is transparent.
+        var map = new Texture2D(3, 2);
+        Color black = new Color(0, 0, 0), blue = new Color(0, 0, 1);
+        Color[] pixels = { black, blue, black, new Color(0, 0, 0, 0), new Color(1, 1, 1), blue };
+        for (int i = 0; i < pixels.Length; i++)
+            map.SetPixel(i % 3, i / 3, pixels[i]);
+        var level = Place("Level", "Untagged", 0, 0).AddComponent<LevelGenerater>();
+        level.map = map;
+        var wall = Engine.Prefab("Wall");
+        wall.tag = "Wall";
+        var water = Engine.Prefab("Water");
+        water.tag = "Water";
+        level.colorMappings = new[]
+        {
+            new ColorToPrefab { color = black, prefab = wall },
+            new ColorToPrefab { color = blue, prefab = water },
+        };
+
         const float delta = 0.05f;
         Engine.Step(delta);
+        foreach (var tag in new[] { "Wall", "Water" })
+            foreach (var tile in GameObject.FindGameObjectsWithTag(tag))
+                Console.WriteLine($"level tile {tile.name} tagged {tile.tag} at ({tile.transform.position.x}, {tile.transform.position.y})");
 
         // Grab the Up arrow a little off its centre and drop it near the square at (2, 3).
         Input.mousePosition = Mouse(up.transform.position);

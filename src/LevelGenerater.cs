@@ -49,6 +49,7 @@ public class LevelGenerater : MonoBehaviour
             if (colorMapping.color.Equals(pixelColor))
             {
                 Vector2 position = new Vector2(x, y);
+                Instantiate(colorMapping.prefab, position, Quaternion.identity);
             }
         }
     }

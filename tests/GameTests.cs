@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using Xunit;
@@ -177,5 +178,33 @@ public class GameTests
         Steps(2);
         Assert.Equal(new Vector3(0, 2, 0), up.transform.position);
         Assert.Equal(new Vector3(3, -2, 0), down.transform.position);
+    }
+
+    [Fact]
+    public void LevelGeneraterMakesATileWithItsPrefabsTagOnlyAtEachMappedOpaquePixel()
+    {
+        var wall = Engine.Prefab("Wall");
+        wall.tag = "Wall";
+        var water = Engine.Prefab("Water");
+        water.tag = "Water";
+        Color black = new Color(0, 0, 0), blue = new Color(0, 0, 1), clear = new Color(0, 0, 0, 0);
+        var map = new Texture2D(3, 2);
+        Color[] pixels = { black, blue, black, clear, new Color(1, 1, 1), blue };
+        for (int i = 0; i < pixels.Length; i++)
+            map.SetPixel(i % 3, i / 3, pixels[i]);
+        var level = Place("Level", 0, 0).AddComponent<LevelGenerater>();
+        level.map = map;
+        level.colorMappings = new[]
+        {
+            new ColorToPrefab { color = black, prefab = wall },
+            new ColorToPrefab { color = blue, prefab = water },
+            new ColorToPrefab { color = clear, prefab = wall },
+        };
+        Engine.Step(Delta);
+
+        Assert.Equal(new[] { new Vector3(0, 0, 0), new Vector3(2, 0, 0) },
+            GameObject.FindGameObjectsWithTag("Wall").Select(tile => tile.transform.position));
+        Assert.Equal(new[] { new Vector3(1, 0, 0), new Vector3(2, 1, 0) },
+            GameObject.FindGameObjectsWithTag("Water").Select(tile => tile.transform.position));
     }
 }

@@ -12,6 +12,14 @@ namespace UnityEngine
         internal static readonly List<GameObject> scene = new List<GameObject>();
         internal static List<IEnumerator> waiting = new List<IEnumerator>();
 
+        /// <summary>A prefab: an asset kept out of the scene, so it is neither found by tag nor updated.</summary>
+        public static GameObject Prefab(string name)
+        {
+            var prefab = new GameObject(name);
+            scene.Remove(prefab);
+            return prefab;
+        }
+
         /// <summary>One frame: Start on each new behaviour, Update on all, then the coroutines that waited on the last frame.</summary>
         public static void Step(float deltaTime)
         {

@@ -8,6 +8,20 @@ namespace UnityEngine
     public class Object
     {
         public string name { get; set; }
+
+        /// <summary>Puts a copy of the original, with its tag and components, into the scene at position.</summary>
+        public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
+        {
+            var copy = new GameObject(original.name + "(Clone)") { tag = original.tag };
+            copy.transform.position = position;
+            foreach (var component in original.components)
+            {
+                var clone = (Component)component.MemberwiseClone();
+                clone.gameObject = copy;
+                copy.components.Add(clone);
+            }
+            return copy;
+        }
     }
 
     public class GameObject : Object

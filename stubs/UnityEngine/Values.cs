@@ -50,6 +50,11 @@ namespace UnityEngine
         public override int GetHashCode() => HashCode.Combine(x, y, z);
     }
 
+    public struct Quaternion
+    {
+        public static Quaternion identity => new Quaternion();
+    }
+
     public static class Mathf
     {
         public static float Floor(float f) => MathF.Floor(f);

@@ -13,6 +13,7 @@ static class Program
         return go;
     }
 
+    // Rounded: the walkers are a frame into their next step when the player's step ends.
     static string Square(Component c) => $"({Math.Round(c.transform.position.x)}, {Math.Round(c.transform.position.y)})";
 
     // Where the mouse points to hold a world point with the grab offset of 5 pixels up and right.

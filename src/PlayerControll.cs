@@ -51,8 +51,8 @@ public class PlayerControl : MonoBehaviour {
                 case DIRECTIONS.Down:   // hvis vi siger 'dir = DIRECTIONS.Down' under input, så bevæger han sig men hastigheden(smoothMove) som vi har sat foroven
                     // When past an edge the character is put back inside and pos resynced before
                     // stepping, e.g. x 15 going right becomes 13 then steps to 14.
-                    if (transform.position.x <= -8) {
-                        transform.position = new Vector2(-8, transform.position.y);
+                    if (transform.position.y <= -8) {
+                        transform.position = new Vector2(transform.position.x, -8);
                         pos = transform.position;
                     } 
                     pos.y -= 1f;  // bevæger sig langs y aksen, så -1 på y aksen, i så fald ned af.
@@ -60,8 +60,8 @@ public class PlayerControl : MonoBehaviour {
                     break;
 
                 case DIRECTIONS.Up:
-                    if (transform.position.x >= 8) {
-                        transform.position = new Vector2(6, transform.position.y);
+                    if (transform.position.y >= 8) {
+                        transform.position = new Vector2(transform.position.x, 6);
                         pos = transform.position;
                     }
                     pos.y += 1f;  // + på y aksen, altså bevæge sig op af.

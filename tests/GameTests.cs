@@ -130,8 +130,8 @@ public class GameTests
     [Theory]
     [InlineData(DIRECTIONS.Right, 15, 0, 14, 0)]
     [InlineData(DIRECTIONS.Left, -15, 0, -14, 0)]
-    [InlineData(DIRECTIONS.Up, 8, 0, 6, 1)]
-    [InlineData(DIRECTIONS.Down, -9, 0, -8, -1)]
+    [InlineData(DIRECTIONS.Up, 8, 8, 8, 7)]
+    [InlineData(DIRECTIONS.Down, -8, -9, -8, -9)]
     public void PlayerPastAnEdgeIsPutBackBeforeHisStep(DIRECTIONS dir, float x, float y, float endX, float endY)
     {
         var player = Player(x, y);

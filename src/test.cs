@@ -15,7 +15,7 @@ enum RETNING
 /// </summary>
 public class test : MonoBehaviour {
 
-    Vector2 pois;
+    Vector2 pos;
     public bool canmove = false;
     public bool ismoving = false;
 
@@ -27,7 +27,7 @@ public class test : MonoBehaviour {
     
     
     void Start () {
-        pois = transform.position;
+        pos = transform.position;
     }
     
     void Update () {
@@ -43,20 +43,20 @@ public class test : MonoBehaviour {
             switch (ret)
             {
                 case RETNING.up:
-                    pois.y += 1f;
-                    StartCoroutine(Runna(pois));
+                    pos.y += 1f;
+                    StartCoroutine(Runna(pos));
                     break;
                 case RETNING.down:
-                    pois.y -= 1f;
-                    StartCoroutine(Runna(pois));
+                    pos.y -= 1f;
+                    StartCoroutine(Runna(pos));
                     break;
                 case RETNING.left:
-                    pois.x -= 1f;
-                    StartCoroutine(Runna(pois));
+                    pos.x -= 1f;
+                    StartCoroutine(Runna(pos));
                     break;
                 case RETNING.right:
-                    pois.x += 1f;
-                    StartCoroutine(Runna(pois));
+                    pos.x += 1f;
+                    StartCoroutine(Runna(pos));
                     break;
                 default:
                     break;
@@ -64,14 +64,14 @@ public class test : MonoBehaviour {
         }
 
     }
-	IEnumerator Runna(Vector2 ta)
+	IEnumerator Runna(Vector2 target)
     {
         // Blocks new steps until this one finishes.
         canmove = false;
-        // Ends within 0.05 units; pois keeps the exact grid value, so later steps do not drift.
-        while (Vector2.Distance(transform.position, ta) > 0.05f)
+        // Ends within 0.05 units; pos keeps the exact grid value, so later steps do not drift.
+        while (Vector2.Distance(transform.position, target) > 0.05f)
         {
-            transform.position = Vector2.MoveTowards(transform.position, ta, Time.deltaTime * smoothmove);
+            transform.position = Vector2.MoveTowards(transform.position, target, Time.deltaTime * smoothmove);
             yield return null;
         }
         canmove = true;

@@ -7,7 +7,7 @@ using UnityEngine;
 abstract class ArrowDirection : MonoBehaviour {
     public GameObject[] gameObjects;
 
-    Vector2 dist;
+    Vector2 screenPos;
     float posX;
     float posY;
     public Vector2 startPos;
@@ -31,10 +31,10 @@ abstract class ArrowDirection : MonoBehaviour {
         
         // Store the offset between cursor and arrow in screen space so the arrow does not jump to
         // the cursor when dragging starts.
-        dist = Camera.main.WorldToScreenPoint(transform.position);
+        screenPos = Camera.main.WorldToScreenPoint(transform.position);
 
-        posX = Input.mousePosition.x - dist.x;
-        posY = Input.mousePosition.y - dist.y;
+        posX = Input.mousePosition.x - screenPos.x;
+        posY = Input.mousePosition.y - screenPos.y;
 
     }
 
